@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data.SQLite;
 
 namespace DataProvider
@@ -23,11 +24,12 @@ namespace DataProvider
         #endregion
 
         /// <summary>
-        /// Always reports success; callers cannot yet tell a failed setup apart.
+        /// Empties the print history and forgets the next number in one transaction; true when all ran.
         /// </summary>
         public static bool Init()
         {
-            return true;
+            List<string> sqlList = new List<string> { sql_clear_PrintRecord, sql_clear_PrintRecordDetail, sql_clear_No };
+            return ProviderFactory.MainDBHelper.ExecuteTransaction(sqlList) == sqlList.Count;
         }
     }
 }

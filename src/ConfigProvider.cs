@@ -8,17 +8,16 @@ namespace DataProvider
 
         public static string DbVersion
         {
-            // Always null, so version checks against it cannot succeed.
-            get { return null; }
+            get { return GetValue("__db_version"); }
         }
 
         /// <summary>
-        /// The setter discards the value and the getter always returns null.
+        /// The next number, kept under __next_no.
         /// </summary>
         public static string NextNo
         {
-            get { return null; }
-            set { }
+            get { return GetValue("__next_no"); }
+            set { SetValue("__next_no", value); }
         }
 
         #endregion 自定义数据
@@ -27,15 +26,16 @@ namespace DataProvider
 
         private static string GetValue(string key)
         {
-            return null;
+            object value = ProviderFactory.MainDBHelper.ExecuteScalar("SELECT `cvalue` FROM t_config WHERE `ckey` = @key;", new SQLiteParameter("@key", key));
+            return value == null ? null : value.ToString();
 		}
 
 		/// <summary>
-		/// Reports success without writing anything.
+		/// Replaces the key's row; true when written.
 		/// </summary>
 		private static bool SetValue(string key, string value)
         {
-            return true;
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("REPLACE INTO t_config (`ckey`, `cvalue`) VALUES (@key, @value);", new SQLiteParameter("@key", key), new SQLiteParameter("@value", value)) > 0;
         }
 
         #endregion

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Data.SQLite;
 
 namespace DataProvider
@@ -10,7 +12,7 @@ namespace DataProvider
 	{
         /// <summary>
         /// Both helpers are built at type load with null path and password; the setters below do
-        /// not replace them.
+        /// replace them with a helper on the file given.
         /// </summary>
         internal static SQLiteHelper ConfigDBHelper = new SQLiteHelper(null, null);
         internal static SQLiteHelper MainDBHelper = new SQLiteHelper(null, null);
@@ -22,8 +24,7 @@ namespace DataProvider
         /// <returns></returns>
         public static bool ConfigDBSet(string dbPath)
         {
-            // Always returns true, so a bad path is never reported.
-            return true;
+            return SetDB(ref ConfigDBHelper, dbPath);
         }
 
         /// <summary>
@@ -33,8 +34,33 @@ namespace DataProvider
         /// <returns></returns>
         public static bool MainDBSet(string dbPath)
         {
-			// Always returns true regardless of the path given.
-			return true;
+			return SetDB(ref MainDBHelper, dbPath);
+        }
+
+        /// <summary>
+        /// Opens the file, or makes it with the config table, then puts it in place of the helper;
+        /// false leaves the helper as it was.
+        /// </summary>
+        private static bool SetDB(ref SQLiteHelper helper, string dbPath)
+        {
+            if (string.IsNullOrEmpty(dbPath))
+                return false;
+            SQLiteHelper db = new SQLiteHelper(dbPath, SQLScript.DBPASSWORD);
+            try
+            {
+                if (File.Exists(dbPath))
+                    db.ExecuteScalar("SELECT COUNT(*) FROM t_config;");
+                else
+                    db.ExecuteNonQuery(SQLScript.ConfigDatabaseCreate);
+            }
+            catch
+            {
+                db.Close();
+                return false;
+            }
+            helper.Close();
+            helper = db;
+            return true;
         }
 
         /// <summary>
@@ -45,7 +71,11 @@ namespace DataProvider
         public static string MainDBUpdate(Version current)
         {
             // Null means no upgrade script is available for the given version.
-            return null;
+            string sql = SQLScript.GetUpdateSql(current);
+            if (sql == null)
+                return null;
+            MainDBHelper.ExecuteTransaction(new List<string> { sql });
+            return sql;
 		}
 
 		/// <summary>
@@ -53,7 +83,7 @@ namespace DataProvider
 		/// </summary>
 		public static void MainDBClose()
         {
-			
+			MainDBHelper.Close();
 		}
 	}
 }

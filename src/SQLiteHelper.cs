@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
@@ -11,15 +12,20 @@ namespace DataProvider
     public class SQLiteHelper
     {
         /// <summary>
-        /// Path and password are accepted but not stored; the factory passes null for both.
+        /// Keeps the path and the password; the connection is made on first use.
         /// </summary>
         public SQLiteHelper(string dbPath, string dbPwd)
         {
-
+            this.dbPath = dbPath;
+            this.dbPwd = dbPwd;
+            locker = new object();
         }
 
+        private string dbPath;
+        private string dbPwd;
+
         /// <summary>
-        /// Declared for serialising access to the connection but never assigned, so it is null.
+        /// Serialises access to the connection.
         /// </summary>
         private object locker;
         private SQLiteConnection conn;
@@ -29,7 +35,16 @@ namespace DataProvider
         /// </summary>
         public void Open()
         {
-
+            if (conn == null)
+            {
+                SQLiteConnectionStringBuilder builder = new SQLiteConnectionStringBuilder();
+                builder.DataSource = dbPath;
+                if (!string.IsNullOrEmpty(dbPwd))
+                    builder.Password = dbPwd;
+                conn = new SQLiteConnection(builder.ToString());
+            }
+            if (conn.State != ConnectionState.Open)
+                conn.Open();
         }
 
         /// <summary>
@@ -37,7 +52,28 @@ namespace DataProvider
         /// </summary>
         public void Close()
         {
+            lock (locker)
+            {
+                if (conn != null)
+                {
+                    conn.Close();
+                    conn.Dispose();
+                    conn = null;
+                }
+            }
+        }
 
+        /// <summary>
+        /// Opens when needed and makes a command with the parameters bound.
+        /// </summary>
+        private SQLiteCommand CreateCommand(string cmdText, SQLiteParameter[] prms)
+        {
+            Open();
+            SQLiteCommand cmd = conn.CreateCommand();
+            cmd.CommandText = cmdText;
+            if (prms != null)
+                cmd.Parameters.AddRange(prms);
+            return cmd;
         }
 
         /// <summary>
@@ -48,8 +84,16 @@ namespace DataProvider
         /// <returns>数据表</returns>
         public DataTable ExecuteDataTable(string cmdText, params SQLiteParameter[] prms)
         {
-            // Returns null rather than an empty table, so callers must check before reading rows.
-            return null;
+            lock (locker)
+            {
+                using (SQLiteCommand cmd = CreateCommand(cmdText, prms))
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
+                {
+                    DataTable table = new DataTable();
+                    adapter.Fill(table);
+                    return table;
+                }
+            }
         }
 
         /// <summary>
@@ -60,9 +104,13 @@ namespace DataProvider
         /// <returns>结果行数</returns>
         public int ExecuteNonQuery(string cmdText, params SQLiteParameter[] prms)
 		{
-            // Returns zero affected rows, which callers cannot tell apart from a statement that
-            // matched nothing.
-            return 0;
+            lock (locker)
+            {
+                using (SQLiteCommand cmd = CreateCommand(cmdText, prms))
+                {
+                    return cmd.ExecuteNonQuery();
+                }
+            }
         }
 
         /// <summary>
@@ -74,7 +122,14 @@ namespace DataProvider
         public object ExecuteScalar(string cmdText, params SQLiteParameter[] prms)
         {
             // Null here means both "no row" and "a null value", as the summary states.
-            return null;
+            lock (locker)
+            {
+                using (SQLiteCommand cmd = CreateCommand(cmdText, prms))
+                {
+                    object value = cmd.ExecuteScalar();
+                    return value == DBNull.Value ? null : value;
+                }
+            }
         }
 
 		/// <summary>
@@ -85,9 +140,32 @@ namespace DataProvider
 		/// <returns>执行结果。成功执行的次数</returns>
 		public int ExecuteTransaction(List<string> cmdTextList, params SQLiteParameter[] prms)
         {
-            // Returns zero executed statements whatever the list length, including for an empty
-            // list.
-            return 0;
+            // Any error rolls back every statement and returns zero.
+            lock (locker)
+            {
+                Open();
+                SQLiteTransaction tran = conn.BeginTransaction();
+                try
+                {
+                    int count = 0;
+                    foreach (string cmdText in cmdTextList)
+                    {
+                        using (SQLiteCommand cmd = CreateCommand(cmdText, prms))
+                        {
+                            cmd.Transaction = tran;
+                            cmd.ExecuteNonQuery();
+                        }
+                        count++;
+                    }
+                    tran.Commit();
+                    return count;
+                }
+                catch
+                {
+                    tran.Rollback();
+                    return 0;
+                }
+            }
         }
     }
 }

@@ -9,14 +9,14 @@ namespace DataProvider
 		/// </summary>
 		public static string GetValue(string key)
         {
-            return null;
+            object value = ProviderFactory.ConfigDBHelper.ExecuteScalar("SELECT `cvalue` FROM t_config WHERE `ckey` = @key;", new SQLiteParameter("@key", key));
+            return value == null ? null : value.ToString();
         }
 
 		public static bool SetValue(string key, string value)
 
 		{
-            // Reports success without storing the value.
-            return true;
+            return ProviderFactory.ConfigDBHelper.ExecuteNonQuery("REPLACE INTO t_config (`ckey`, `cvalue`) VALUES (@key, @value);", new SQLiteParameter("@key", key), new SQLiteParameter("@value", value)) > 0;
         }
 	}
 }

@@ -1,0 +1,7 @@
+namespace Entity
+{
+    public class MyGoodsFilter
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Entity
+{
+    public class MyPrintRecordDetailFilter
+    {
+        public string GoodsName { get; set; }
+    }
+}
