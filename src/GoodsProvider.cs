@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Data;
@@ -13,21 +14,27 @@ namespace DataProvider
         #region Read
 
         /// <summary>
-        /// Zero is returned whether or not goods exist.
+        /// The number of goods stored.
         /// </summary>
         public static int GetCount()
         {
-            return 0;
+            return Convert.ToInt32(ProviderFactory.MainDBHelper.ExecuteScalar("SELECT COUNT(*) FROM t_goods;"));
         }
 
         public static MyGoods GetOne(MyGoods filter)
         {
+            List<MyGoods> list = GetList(filter, 1);
+            if (list.Count > 0)
+                return list[0];
             return null;
         }
 
         public static List<MyGoods> GetList(MyGoods filter, int count = 0)
         {
-            return null;
+            string where;
+            List<SQLiteParameter> paras;
+            ApplyFilter(filter, out where, out paras);
+            return GetList(where, paras, count);
         }
 
         /// <summary>
@@ -35,38 +42,65 @@ namespace DataProvider
         /// </summary>
         public static List<MyGoods> GetList(MyGoodsFilter filter, int count = 0)
         {
-            return null;
+            string where;
+            List<SQLiteParameter> paras;
+            ApplyFilter(filter, out where, out paras);
+            return GetList(where, paras, count);
         }
 
         private static void ApplyFilter(MyGoods filter, out string where, out List<SQLiteParameter> paras)
         {
-			where = null;
-			paras = null;
+			where = "";
+			paras = new List<SQLiteParameter>();
+            if (filter == null)
+                return;
+            if (!string.IsNullOrEmpty(filter.Id))
+            {
+                where += " AND `id` = @id";
+                paras.Add(new SQLiteParameter("@id", filter.Id));
+            }
+            if (!string.IsNullOrEmpty(filter.Name))
+            {
+                where += " AND `name` = @name";
+                paras.Add(new SQLiteParameter("@name", filter.Name));
+            }
         }
 
         /// <summary>
-        /// Leaves both outputs null, matching the entry-based overload.
+        /// Name matches a part of the goods' name.
         /// </summary>
         private static void ApplyFilter(MyGoodsFilter filter, out string where, out List<SQLiteParameter> paras)
         {
-			where = null;
-			paras = null;
+			where = "";
+			paras = new List<SQLiteParameter>();
+            if (filter != null && !string.IsNullOrEmpty(filter.Name))
+            {
+                where += " AND `name` LIKE @name";
+                paras.Add(new SQLiteParameter("@name", "%" + filter.Name + "%"));
+            }
         }
 
         /// <summary>
-        /// Shared by both public list overloads; null is returned, not an empty list.
+        /// Shared by both public list overloads; by name, empty when nothing matches.
         /// </summary>
         private static List<MyGoods> GetList(string where, List<SQLiteParameter> paras, int count)
         {
-            return null;
+            paras.Add(new SQLiteParameter("@count", count > 0 ? count : -1));
+            DataTable dt = ProviderFactory.MainDBHelper.ExecuteDataTable("SELECT * FROM t_goods WHERE 1 = 1" + where + " ORDER BY `name` LIMIT @count;", paras.ToArray());
+            List<MyGoods> list = new List<MyGoods>();
+            foreach (DataRow dr in dt.Rows)
+                list.Add(GetEntryFromRow(dr));
+            return list;
         }
 
-        /// <summary>
-        /// Null for every row, so mapped lists would contain no usable entries.
-        /// </summary>
         internal static MyGoods GetEntryFromRow(DataRow dr)
         {
-            return null;
+            MyGoods entry = new MyGoods();
+            entry.Id = dr["id"].ToString();
+            entry.Name = dr["name"].ToString();
+            entry.Unit = dr["unit"].ToString();
+            entry.Price = Convert.ToDecimal(dr["price"]);
+            return entry;
         }
 
         #endregion
@@ -78,8 +112,9 @@ namespace DataProvider
         /// </summary>
         public static bool Insert(MyGoods entry)
         {
-            // Reports success without storing anything.
-            return true;
+            if (string.IsNullOrEmpty(entry.Id))
+                entry.Id = Guid.NewGuid().ToString();
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("INSERT INTO t_goods (`id`, `name`, `unit`, `price`) VALUES (@id, @name, @unit, @price);", GetParameters(entry)) > 0;
         }
 
         /// <summary>
@@ -87,15 +122,20 @@ namespace DataProvider
         /// </summary>
         public static bool Update(MyGoods entry)
         {
-            return true;
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("UPDATE t_goods SET `name` = @name, `unit` = @unit, `price` = @price WHERE `id` = @id;", GetParameters(entry)) > 0;
         }
 
         /// <summary>
-        /// Reports success even for an unknown id.
+        /// False for an unknown id.
         /// </summary>
         public static bool Delete(string id)
         {
-            return true;
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("DELETE FROM t_goods WHERE `id` = @id;", new SQLiteParameter("@id", id)) > 0;
+        }
+
+        private static SQLiteParameter[] GetParameters(MyGoods entry)
+        {
+            return new SQLiteParameter[] { new SQLiteParameter("@id", entry.Id), new SQLiteParameter("@name", entry.Name), new SQLiteParameter("@unit", entry.Unit), new SQLiteParameter("@price", entry.Price) };
         }
 
         #endregion
