@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Data;
@@ -24,19 +25,36 @@ namespace DataProvider
 
 		#region 名词搜索
 		/// <summary>
-		/// Count of zero is the default; the stub returns null for any filter.
+		/// Count of zero is the default; Cate matches exactly and Name a part of, each when not empty.
 		/// </summary>
 		public static List<MyNoun> Search(MyNoun filter, int count = 0)
         {
-            return null;
+            string endSql = "";
+            List<SQLiteParameter> paras = new List<SQLiteParameter>();
+            if (filter != null && !string.IsNullOrEmpty(filter.Cate))
+            {
+                endSql += " AND `cate` = @cate";
+                paras.Add(new SQLiteParameter("@cate", filter.Cate));
+            }
+            if (filter != null && !string.IsNullOrEmpty(filter.Name))
+            {
+                endSql += " AND `name` LIKE @name";
+                paras.Add(new SQLiteParameter("@name", "%" + filter.Name + "%"));
+            }
+            return GetList(endSql, count, paras.ToArray());
         }
 
 		/// <summary>
-		/// Takes a trailing SQL fragment rather than parameters, unlike the other providers.
+		/// Takes a trailing SQL fragment together with its parameters; by name.
 		/// </summary>
-		private static List<MyNoun> GetList(string endSql, int count)
+		private static List<MyNoun> GetList(string endSql, int count, params SQLiteParameter[] paras)
         {
-            return null;
+            List<SQLiteParameter> all = new List<SQLiteParameter>(paras) { new SQLiteParameter("@count", count > 0 ? count : -1) };
+            DataTable dt = ProviderFactory.MainDBHelper.ExecuteDataTable("SELECT * FROM t_noun WHERE 1 = 1" + endSql + " ORDER BY `name` LIMIT @count;", all.ToArray());
+            List<MyNoun> list = new List<MyNoun>();
+            foreach (DataRow dr in dt.Rows)
+                list.Add(GetEntry(dr));
+            return list;
         }
 		#endregion
 
@@ -44,16 +62,25 @@ namespace DataProvider
 
 		#region Tools
 		/// <summary>
-		/// Null rather than the category constants above.
+		/// The category constants above, in their order.
 		/// </summary>
 		public static List<string> GetCates()
         {
-            return null;
+            return new List<string> { CATE_CUSTOMER, CATE_UNIT, CATE_REMARK, CATE_PAYTYPE, CATE_PEOPLE };
         }
 
 		internal static MyNoun GetEntry(DataRow dr)
         {
-            return null;
+            MyNoun entry = new MyNoun();
+            entry.Id = dr["id"].ToString();
+            entry.Cate = dr["cate"].ToString();
+            entry.Name = dr["name"].ToString();
+            return entry;
+        }
+
+		private static SQLiteParameter[] GetParameters(MyNoun entry)
+        {
+            return new SQLiteParameter[] { new SQLiteParameter("@id", entry.Id), new SQLiteParameter("@cate", entry.Cate), new SQLiteParameter("@name", entry.Name) };
         }
 		#endregion
 
@@ -63,7 +90,9 @@ namespace DataProvider
 		/// </summary>
 		public static bool Insert(MyNoun entry)
         {
-            return true;
+            if (string.IsNullOrEmpty(entry.Id))
+                entry.Id = Guid.NewGuid().ToString();
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("INSERT INTO t_noun (`id`, `cate`, `name`) VALUES (@id, @cate, @name);", GetParameters(entry)) > 0;
         }
 
 		/// <summary>
@@ -71,7 +100,7 @@ namespace DataProvider
 		/// </summary>
 		public static bool Update(MyNoun entry)
         {
-            return true;
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("UPDATE t_noun SET `cate` = @cate, `name` = @name WHERE `id` = @id;", GetParameters(entry)) > 0;
         }
 
 		/// <summary>
@@ -80,7 +109,7 @@ namespace DataProvider
 		public static bool Delete(MyNoun entry)
         {
             // Deletes by entry rather than by id, unlike the goods and paper providers.
-            return true;
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("DELETE FROM t_noun WHERE `id` = @id;", new SQLiteParameter("@id", entry.Id)) > 0;
         }
 		#endregion
 	}

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Data;
@@ -15,7 +16,24 @@ namespace DataProvider
 		/// </summary>
 		public static List<MyUser> Search(MyUser filter = null, int limit = 0)
         {
-            return null;
+            string endSql = "";
+            List<SQLiteParameter> paras = new List<SQLiteParameter>();
+            if (filter != null && !string.IsNullOrEmpty(filter.Id))
+            {
+                endSql += " AND `id` = @id";
+                paras.Add(new SQLiteParameter("@id", filter.Id));
+            }
+            if (filter != null && !string.IsNullOrEmpty(filter.Name))
+            {
+                endSql += " AND `name` = @name";
+                paras.Add(new SQLiteParameter("@name", filter.Name));
+            }
+            if (filter != null && !string.IsNullOrEmpty(filter.Pwd))
+            {
+                endSql += " AND `pwd` = @pwd";
+                paras.Add(new SQLiteParameter("@pwd", filter.Pwd));
+            }
+            return GetList(endSql, limit, paras.ToArray());
         }
 
 		/// <summary>
@@ -23,15 +41,23 @@ namespace DataProvider
 		/// </summary>
 		public static MyUser SearchOne(MyUser filter)
         {
+            List<MyUser> list = Search(filter, 1);
+            if (list.Count > 0)
+                return list[0];
             return null;
         }
 
 		/// <summary>
 		/// Takes a trailing SQL fragment, like the term provider.
 		/// </summary>
-		private static List<MyUser> GetList(string endSql, int count)
+		private static List<MyUser> GetList(string endSql, int count, params SQLiteParameter[] paras)
         {
-            return null;
+            List<SQLiteParameter> all = new List<SQLiteParameter>(paras) { new SQLiteParameter("@count", count > 0 ? count : -1) };
+            DataTable dt = ProviderFactory.MainDBHelper.ExecuteDataTable("SELECT * FROM t_user WHERE 1 = 1" + endSql + " ORDER BY `name` LIMIT @count;", all.ToArray());
+            List<MyUser> list = new List<MyUser>();
+            foreach (DataRow dr in dt.Rows)
+                list.Add(GetEntry(dr));
+            return list;
         }
 		#endregion
 
@@ -40,11 +66,18 @@ namespace DataProvider
 		#region Tools
 
 		/// <summary>
-		/// Null for every row.
-		/// </summary>
 		internal static MyUser GetEntry(DataRow dr)
         {
-            return null;
+            MyUser entry = new MyUser();
+            entry.Id = dr["id"].ToString();
+            entry.Name = dr["name"].ToString();
+            entry.Pwd = dr["pwd"].ToString();
+            return entry;
+        }
+
+		private static SQLiteParameter[] GetParameters(MyUser entry)
+        {
+            return new SQLiteParameter[] { new SQLiteParameter("@id", entry.Id), new SQLiteParameter("@name", entry.Name), new SQLiteParameter("@pwd", entry.Pwd) };
         }
 		#endregion
 
@@ -54,7 +87,9 @@ namespace DataProvider
 		/// </summary>
 		public static bool Insert(MyUser entry)
         {
-            return true;
+            if (string.IsNullOrEmpty(entry.Id))
+                entry.Id = Guid.NewGuid().ToString();
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("INSERT INTO t_user (`id`, `name`, `pwd`) VALUES (@id, @name, @pwd);", GetParameters(entry)) > 0;
         }
 
 		/// <summary>
@@ -62,7 +97,7 @@ namespace DataProvider
 		/// </summary>
 		public static bool Update(MyUser entry)
         {
-            return true;
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("UPDATE t_user SET `name` = @name, `pwd` = @pwd WHERE `id` = @id;", GetParameters(entry)) > 0;
         }
 
 		/// <summary>
@@ -70,8 +105,7 @@ namespace DataProvider
 		/// </summary>
 		public static bool Delete(MyUser entry)
         {
-            // Always true even if the user does not exist.
-            return true;
+            return ProviderFactory.MainDBHelper.ExecuteNonQuery("DELETE FROM t_user WHERE `id` = @id;", new SQLiteParameter("@id", entry.Id)) > 0;
         }
 		#endregion
 	}
