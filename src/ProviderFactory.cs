@@ -12,7 +12,7 @@ namespace DataProvider
 	{
         /// <summary>
         /// Both helpers are built at type load with null path and password; the setters below do
-        /// replace them with a helper on the file given.
+        /// replace them.
         /// </summary>
         internal static SQLiteHelper ConfigDBHelper = new SQLiteHelper(null, null);
         internal static SQLiteHelper MainDBHelper = new SQLiteHelper(null, null);
@@ -38,8 +38,7 @@ namespace DataProvider
         }
 
         /// <summary>
-        /// Opens the file, or makes it with the config table, then puts it in place of the helper;
-        /// false leaves the helper as it was.
+        /// Opens or makes the file; false leaves the helper as it was.
         /// </summary>
         private static bool SetDB(ref SQLiteHelper helper, string dbPath)
         {

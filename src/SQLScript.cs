@@ -41,51 +41,51 @@ INSERT INTO `t_config` (`ckey`, `cvalue`) VALUES ('__db_version', '1.0.0.0');
         internal static string MainDatabase_1_0_2_0 = @"
 -- 货物
 CREATE TABLE t_goods (
-    `id`        TEXT,
-    `name`      TEXT,
-    `unit`      TEXT,
-    `price`     DECIMAL,
+    `id` TEXT,
+    `name` TEXT,
+    `unit` TEXT,
+    `price` DECIMAL,
     PRIMARY KEY(`id`)
 );
 -- 纸卷
 CREATE TABLE t_paper (
-    `id`        TEXT,
-    `name`      TEXT,
-    `width`     REAL,
-    `height`    REAL,
+    `id` TEXT,
+    `name` TEXT,
+    `width` REAL,
+    `height` REAL,
     PRIMARY KEY(`id`)
 );
 -- 名词
 CREATE TABLE t_noun (
-    `id`        TEXT,
-    `cate`      TEXT,
-    `name`      TEXT,
+    `id` TEXT,
+    `cate` TEXT,
+    `name` TEXT,
     PRIMARY KEY(`id`)
 );
 -- 用户
 CREATE TABLE t_user (
-    `id`        TEXT,
-    `name`      TEXT,
-    `pwd`       TEXT,
+    `id` TEXT,
+    `name` TEXT,
+    `pwd` TEXT,
     PRIMARY KEY(`id`)
 );
 -- 打印记录
 CREATE TABLE t_print_record (
-    `id`            TEXT,
-    `no`            TEXT,
-    `customer`      TEXT,
-    `remark`        TEXT,
-    `print_time`    DATETIME,
+    `id` TEXT,
+    `no` TEXT,
+    `customer` TEXT,
+    `remark` TEXT,
+    `print_time` DATETIME,
     PRIMARY KEY(`id`)
 );
 -- 打印明细
 CREATE TABLE t_print_record_detail (
-    `id`            TEXT,
-    `record_id`     TEXT,
-    `goods_name`    TEXT,
-    `unit`          TEXT,
-    `count`         DECIMAL,
-    `price`         DECIMAL,
+    `id` TEXT,
+    `record_id` TEXT,
+    `goods_name` TEXT,
+    `unit` TEXT,
+    `count` DECIMAL,
+    `price` DECIMAL,
     PRIMARY KEY(`id`)
 );
 UPDATE `t_config` SET `cvalue` = '1.0.2.0' WHERE `ckey` = '__db_version';
@@ -112,8 +112,7 @@ UPDATE `t_config` SET `cvalue` = '1.0.2.0' WHERE `ckey` = '__db_version';
         }
 
         /// <summary>
-        /// Every upgrade script above the current version, keyed by its version; empty when there is
-        /// none.
+        /// Every upgrade script above the current version, keyed by its version.
         /// </summary>
         private static Dictionary<Version, string> GetUpdateSqlList(Version current)
         {

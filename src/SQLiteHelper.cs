@@ -56,16 +56,12 @@ namespace DataProvider
             {
                 if (conn != null)
                 {
-                    conn.Close();
                     conn.Dispose();
                     conn = null;
                 }
             }
         }
 
-        /// <summary>
-        /// Opens when needed and makes a command with the parameters bound.
-        /// </summary>
         private SQLiteCommand CreateCommand(string cmdText, SQLiteParameter[] prms)
         {
             Open();
@@ -140,7 +136,6 @@ namespace DataProvider
 		/// <returns>执行结果。成功执行的次数</returns>
 		public int ExecuteTransaction(List<string> cmdTextList, params SQLiteParameter[] prms)
         {
-            // Any error rolls back every statement and returns zero.
             lock (locker)
             {
                 Open();
