@@ -65,7 +65,6 @@ namespace DataProvider
 
 		#region Tools
 
-		/// <summary>
 		internal static MyUser GetEntry(DataRow dr)
         {
             MyUser entry = new MyUser();
